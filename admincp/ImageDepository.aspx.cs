@@ -10,9 +10,9 @@ public partial class admincp_ImageDepository : System.Web.UI.Page
     Functions fn = new Functions();
 
     /// <summary>
-    /// Static, so the value is shared by every request to this page.
+    /// The stored file name of this request's upload.
     /// </summary>
-    static string AddImage;
+    string AddImage;
 
     #endregion
 

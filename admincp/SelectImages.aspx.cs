@@ -75,7 +75,7 @@ public partial class admincp_SelectImages : System.Web.UI.Page
         }
         else
         {
-            dls_Images.DataSource = fn.sp_Images_SelectAll(txt_IM_Description.Text,2);
+            dls_Images.DataSource = fn.sp_Images_SelectAll(txt_IM_Description.Text, Convert.ToInt32(ddl_IG_ID.SelectedValue));
             dls_Images.DataBind();
         }
     }

@@ -7,7 +7,9 @@ run=$root/.run
 export PORT=${PORT:-8080} FCGI_PORT=${FCGI_PORT:-9000}
 stop() {
   [ -f "$run/nginx.pid" ] && nginx -p "$run/" -c "$run/nginx.conf" -e error.log -s stop
-  [ -f "$run/mono.pid" ] && kill "$(cat "$run/mono.pid")" 2>/dev/null
+  if [ -f "$run/mono.pid" ] && kill "$(cat "$run/mono.pid")" 2>/dev/null; then
+    while kill -0 "$(cat "$run/mono.pid")" 2>/dev/null; do sleep 0.2; done
+  fi
   rm -f "$run/mono.pid"
 }
 start() {

@@ -1,5 +1,6 @@
 using System.Net;
 using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -12,6 +13,7 @@ public class Browser
 {
     public static readonly Uri Site = new Uri(Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080/");
     readonly HttpClient http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { Timeout = TimeSpan.FromMinutes(5) };
+    public static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../"));
     public string Html = "";
     public Uri Url = Site;
 
@@ -24,6 +26,19 @@ public class Browser
     }
 
     public string Get(string path) => Read(http.GetAsync(new Uri(Site, path)).Result);
+
+    public byte[] Bytes(string path) => http.GetByteArrayAsync(new Uri(Site, path)).Result;
+
+    /// <summary>Runs SQL on the site's database: to add the rows that the public site adds, and to
+    /// find the id of a row that a test added through a page. Returns the first value.</summary>
+    public static object Sql(string sql, params object[] values)
+    {
+        using var connection = new SqliteConnection($"Data Source={Root}App_Data/site.db");
+        connection.Open();
+        var command = new SqliteCommand(sql, connection);
+        for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+        return command.ExecuteScalar();
+    }
 
     /// <summary>Clicks the button with id <paramref name="button"/> (none when null) after setting the
     /// fields given by id; a null value unchecks or leaves out the field. A file is (id, file name, bytes).</summary>
