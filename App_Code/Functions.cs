@@ -140,4 +140,132 @@ public class Functions
     }
 
     #endregion
+
+    #region Agencies and clients
+
+    public DataRow selectoneag(int id)
+    {
+        return Row("SELECT * FROM Agencies WHERE ID = @p0", id);
+    }
+
+    public void add_agenciy(string name, string image, string country, string description, string url, int family, string active)
+    {
+        Execute("INSERT INTO Agencies (Company_name, Company_image, Company_country, Company_description, Company_url, FAMILY, E_Active) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
+            name, image, country, description, url, family, active);
+    }
+
+    public void update_agency(int id, string name, string image, string country, string description, string url, int family, string active)
+    {
+        Execute("UPDATE Agencies SET Company_name = @p1, Company_image = @p2, Company_country = @p3, Company_description = @p4, Company_url = @p5, FAMILY = @p6, E_Active = @p7 WHERE ID = @p0",
+            id, name, image, country, description, url, family, active);
+    }
+
+    /// <summary>Writes xml/agencies&lt;family&gt;.xml with the active agencies of the family.</summary>
+    public void write_agency_xml_file(int family)
+    {
+        WriteXml(Table("SELECT * FROM Agencies WHERE FAMILY = @p0 AND E_Active = '1' ORDER BY ID", family), "agency", "agencies" + family + ".xml");
+    }
+
+    public DataRow select_one_customer(int id)
+    {
+        return Row("SELECT * FROM Customers WHERE ID = @p0", id);
+    }
+
+    public void add_customer(string name, string image, string description, string url)
+    {
+        Execute("INSERT INTO Customers (customer_name, customer_image, customer_description, customer_url) VALUES (@p0, @p1, @p2, @p3)", name, image, description, url);
+    }
+
+    public void customer_update(int id, string name, string image, string description, string url)
+    {
+        Execute("UPDATE Customers SET customer_name = @p1, customer_image = @p2, customer_description = @p3, customer_url = @p4 WHERE ID = @p0", id, name, image, description, url);
+    }
+
+    /// <summary>Writes xml/customers.xml with every client.</summary>
+    public void write_customers_xml_file()
+    {
+        WriteXml(Table("SELECT * FROM Customers ORDER BY ID"), "customer", "customers.xml");
+    }
+
+    void WriteXml(DataTable table, string row, string file)
+    {
+        Directory.CreateDirectory(HttpRuntime.AppDomainAppPath + "xml");
+        table.TableName = row;
+        table.WriteXml(HttpRuntime.AppDomainAppPath + "xml/" + file);
+    }
+
+    #endregion
+
+    #region Threads
+
+    public string GetETypeName(int type)
+    {
+        DataRow dr = Row("SELECT ET_Name FROM EType WHERE ET_ID = @p0", type);
+        return dr == null ? "" : dr["ET_Name"].ToString();
+    }
+
+    public DataRow Events_SelectOne(long id, string type)
+    {
+        return Row("SELECT * FROM Events WHERE E_ID = @p0 AND ET_ID = @p1", id, type);
+    }
+
+    /// <summary>Adds a thread of the type; returns its id.</summary>
+    public int Events_Add(string name, DateTime date, string briefDesc, string desc, string image, string showInHome, string type, string lang)
+    {
+        return Convert.ToInt32(Row("INSERT INTO Events (E_Name, E_Date, E_BriefDesc, E_Desc, E_Image, E_ShowInHome, ET_ID, E_Lang) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7); SELECT last_insert_rowid()",
+            name, date, briefDesc, desc, image, showInHome, type, lang)[0]);
+    }
+
+    /// <summary>Updates the thread; returns the rows changed.</summary>
+    public int Events_Update(string id, string name, DateTime date, string briefDesc, string desc, string image, string showInHome, string lang)
+    {
+        return Execute("UPDATE Events SET E_Name = @p1, E_Date = @p2, E_BriefDesc = @p3, E_Desc = @p4, E_Image = @p5, E_ShowInHome = @p6, E_Lang = @p7 WHERE E_ID = @p0",
+            id, name, date, briefDesc, desc, image, showInHome, lang);
+    }
+
+    #endregion
+
+    #region Ads, static pages, messages and comments
+
+    public DataTable getAds(string id)
+    {
+        return Table("SELECT * FROM Ads WHERE ID = @p0", id);
+    }
+
+    public void InsertAds(string image, string url)
+    {
+        Execute("INSERT INTO Ads (image, url) VALUES (@p0, @p1)", image, url);
+    }
+
+    public void updateAds(string id, string image, string url)
+    {
+        Execute("UPDATE Ads SET image = @p1, url = @p2 WHERE ID = @p0", id, image, url);
+    }
+
+    public DataRow E_CompanyData_SelectOne(int id)
+    {
+        return Row("SELECT * FROM CompanyData WHERE CD_ID = @p0", id);
+    }
+
+    public void E_CompanyData_Update(int id, string name, string text, string image)
+    {
+        Execute("UPDATE CompanyData SET CD_EDataTypeName = @p1, CD_EDataTypeText = @p2, CD_Image = @p3 WHERE CD_ID = @p0", id, name, text, image);
+    }
+
+    public void sp_CompanyData_Add(string name, string text, string image)
+    {
+        Execute("INSERT INTO CompanyData (CD_EDataTypeName, CD_EDataTypeText, CD_Image) VALUES (@p0, @p1, @p2)", name, text, image);
+    }
+
+    public DataRow SP_ContactUs_SelectOne(int id)
+    {
+        return Row("SELECT * FROM ContactUs WHERE CU_ID = @p0", id);
+    }
+
+    public DataRow sp_Comments_SelectOne(long id)
+    {
+        return Row("SELECT * FROM Comments WHERE C_ID = @p0", id);
+    }
+
+    #endregion
 }

@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 public partial class admincp_Addcustomers : System.Web.UI.Page
 {
     Functions fn = new Functions();
-    static string E_Image="";
+    string E_Image="";
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
