@@ -65,7 +65,7 @@ public partial class admincp_AddThread : System.Web.UI.Page
             if (Request.QueryString["id"] != null)
             {
 
-                int id = fn.Events_Update(Request.QueryString["id"].ToString(), txt_E_Name.Text, Convert.ToDateTime(txt_E_Date.Text), txt_E_BriefDesc.Text, txt_E_Desc.Text, E_Image, E_ShowInHome, "2");
+                int id = fn.Events_Update(Request.QueryString["id"], txt_E_Name.Text, Convert.ToDateTime(txt_E_Date.Text), txt_E_BriefDesc.Text, txt_E_Desc.Text, E_Image, E_ShowInHome, "2");
                 Response.Write("<script> parent.$.fn.colorbox.close();</script>");
             }
             else

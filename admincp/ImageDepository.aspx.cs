@@ -44,15 +44,15 @@ public partial class admincp_ImageDepository : System.Web.UI.Page
 
             // The selected category id picks the last argument to imgValid: 1 gives 0, 2 gives 1,
             // 4 gives 2, and any other id, including the "-1" placeholder, gives 3.
-            if (Convert.ToInt32(ddl_IG_ID.SelectedValue.ToString()) == 1)
+            if (Convert.ToInt32(ddl_IG_ID.SelectedValue) == 1)
             {
                 AddImage = fn.imgValid(fil_IM_File, 500, 250, MapPath("~/uploads/"), 0);
             }
-            else if (Convert.ToInt32(ddl_IG_ID.SelectedValue.ToString()) == 2)
+            else if (Convert.ToInt32(ddl_IG_ID.SelectedValue) == 2)
             {
                 AddImage = fn.imgValid(fil_IM_File, 500, 250, MapPath("~/uploads/"), 1);
             }
-            else if (Convert.ToInt32(ddl_IG_ID.SelectedValue.ToString()) == 4)
+            else if (Convert.ToInt32(ddl_IG_ID.SelectedValue) == 4)
             {
                 AddImage = fn.imgValid(fil_IM_File, 500, 250, MapPath("~/uploads/"), 2);
             }

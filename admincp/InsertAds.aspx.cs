@@ -28,7 +28,7 @@ public partial class admincp_InsertAds : System.Web.UI.Page
         if (!IsPostBack && Request.QueryString["id"] != null)
         {
             DataTable dtblAdsList = new DataTable();
-            dtblAdsList = fun.getAds(Request.QueryString["id"].ToString());
+            dtblAdsList = fun.getAds(Request.QueryString["id"]);
 
             txt_Url.Text = dtblAdsList.Rows[0]["url"].ToString();
 
@@ -56,7 +56,7 @@ public partial class admincp_InsertAds : System.Web.UI.Page
             // so the id must survive the postback URL.
             if (Request.QueryString["id"] != null)
             {
-                fun.updateAds(Request.QueryString["id"].ToString(), TextBox1.Value, txt_Url.Text);
+                fun.updateAds(Request.QueryString["id"], TextBox1.Value, txt_Url.Text);
             }
             else
             {

@@ -59,7 +59,7 @@ public partial class admincp_UpdateStaticPage : System.Web.UI.Page
             if (Request.QueryString["id"] != null)
             {
                 fn.E_CompanyData_Update(Convert.ToInt32(Request.QueryString["id"]), txt_CD_EDataTypeName.Text, txt_CD_EDataTypeText.Text, CD_Image);
-                Response.Redirect("UpdateStaticPage.aspx?id=" + Request.QueryString["id"].ToString());
+                Response.Redirect("UpdateStaticPage.aspx?id=" + Request.QueryString["id"]);
             }
             else
             {
