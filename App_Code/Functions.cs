@@ -209,17 +209,15 @@ public class Functions
         return Row("SELECT * FROM Events WHERE E_ID = @p0 AND ET_ID = @p1", id, type);
     }
 
-    /// <summary>Adds a thread of the type; returns its id.</summary>
-    public int Events_Add(string name, DateTime date, string briefDesc, string desc, string image, string showInHome, string type, string lang)
+    public void Events_Add(string name, DateTime date, string briefDesc, string desc, string image, string showInHome, string type, string lang)
     {
-        return Convert.ToInt32(Row("INSERT INTO Events (E_Name, E_Date, E_BriefDesc, E_Desc, E_Image, E_ShowInHome, ET_ID, E_Lang) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7); SELECT last_insert_rowid()",
-            name, date, briefDesc, desc, image, showInHome, type, lang)[0]);
+        Execute("INSERT INTO Events (E_Name, E_Date, E_BriefDesc, E_Desc, E_Image, E_ShowInHome, ET_ID, E_Lang) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
+            name, date, briefDesc, desc, image, showInHome, type, lang);
     }
 
-    /// <summary>Updates the thread; returns the rows changed.</summary>
-    public int Events_Update(string id, string name, DateTime date, string briefDesc, string desc, string image, string showInHome, string lang)
+    public void Events_Update(string id, string name, DateTime date, string briefDesc, string desc, string image, string showInHome, string lang)
     {
-        return Execute("UPDATE Events SET E_Name = @p1, E_Date = @p2, E_BriefDesc = @p3, E_Desc = @p4, E_Image = @p5, E_ShowInHome = @p6, E_Lang = @p7 WHERE E_ID = @p0",
+        Execute("UPDATE Events SET E_Name = @p1, E_Date = @p2, E_BriefDesc = @p3, E_Desc = @p4, E_Image = @p5, E_ShowInHome = @p6, E_Lang = @p7 WHERE E_ID = @p0",
             id, name, date, briefDesc, desc, image, showInHome, lang);
     }
 

@@ -65,12 +65,12 @@ public partial class admincp_AddThread : System.Web.UI.Page
             if (Request.QueryString["id"] != null)
             {
 
-                int id = fn.Events_Update(Request.QueryString["id"], txt_E_Name.Text, Convert.ToDateTime(txt_E_Date.Text), txt_E_BriefDesc.Text, txt_E_Desc.Text, E_Image, E_ShowInHome, "2");
+                fn.Events_Update(Request.QueryString["id"], txt_E_Name.Text, Convert.ToDateTime(txt_E_Date.Text), txt_E_BriefDesc.Text, txt_E_Desc.Text, E_Image, E_ShowInHome, "2");
                 Response.Write("<script> parent.$.fn.colorbox.close();</script>");
             }
             else
             {
-                int id = fn.Events_Add(txt_E_Name.Text, Convert.ToDateTime(txt_E_Date.Text), txt_E_BriefDesc.Text, txt_E_Desc.Text, E_Image, E_ShowInHome, Request.QueryString["type"].ToString(), "2");
+                fn.Events_Add(txt_E_Name.Text, Convert.ToDateTime(txt_E_Date.Text), txt_E_BriefDesc.Text, txt_E_Desc.Text, E_Image, E_ShowInHome, Request.QueryString["type"].ToString(), "2");
 
                 Response.Write("<script> parent.$.fn.colorbox.close();</script>");
             }

@@ -27,8 +27,7 @@ public partial class admincp_InsertAds : System.Web.UI.Page
     {
         if (!IsPostBack && Request.QueryString["id"] != null)
         {
-            DataTable dtblAdsList = new DataTable();
-            dtblAdsList = fun.getAds(Request.QueryString["id"]);
+            DataTable dtblAdsList = fun.getAds(Request.QueryString["id"]);
 
             txt_Url.Text = dtblAdsList.Rows[0]["url"].ToString();
 
